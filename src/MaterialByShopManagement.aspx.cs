@@ -98,6 +98,7 @@ public partial class MaterialByShopManagement : System.Web.UI.Page
         strCmd = strCmd + "group by t1.SettingGroupID  ";
         DataTable dt = new DataTable();
         dt = objDB.List(strCmd, objConn);
+        Session["dtData"] = dt;
         GridMaterial.DataSource = dt;
         GridMaterial.DataBind();
 
