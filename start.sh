@@ -3,7 +3,7 @@
 # and leaves them running at http://127.0.0.1:8080/MaterialByShopManagement.aspx. `bash start.sh stop` ends them.
 set -eu
 cd "$(dirname "$0")"
-run=$PWD/run
+run=$PWD/${RUN:-run}
 if [ "${1:-}" = stop ]; then kill $(cat "$run/pids"); rm "$run/pids"; exit; fi
 mkdir -p "$run"
 dotnet build src -nologo -v q >"$run/build.log" || { cat "$run/build.log"; exit 1; }
