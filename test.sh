@@ -4,8 +4,7 @@
 cd "$(dirname "$0")"
 export RUN=run/test
 trap 'bash start.sh stop' EXIT
-bash start.sh >/dev/null || exit 1
-url=http://127.0.0.1:8080/MaterialByShopManagement.aspx
+url=$(bash start.sh) || exit 1
 pass=0 fail=0
 sql() { mariadb -S $RUN/db.sock pos -N -e "$1"; }
 seed() { sql "delete from materialdocumenttypeselectsettinggroup; delete from materialdocumenttypeselectsetting;
