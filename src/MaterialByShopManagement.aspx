@@ -12,7 +12,7 @@
         </ContentTemplate></asp:UpdatePanel>
         <asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate>
             <asp:GridView ID="GridMaterial" runat="server" AutoGenerateColumns="false" AllowPaging="true"
-                OnPageIndexChanging="GridRedeem_PageIndexChanging" OnRowDataBound="GridMaterial_RowDataBound">
+                OnPageIndexChanging="GridMaterial_PageIndexChanging" OnRowDataBound="GridMaterial_RowDataBound">
                 <Columns>
                     <asp:BoundField DataField="SettingGroupID" />
                     <asp:BoundField DataField="MaterialName" />

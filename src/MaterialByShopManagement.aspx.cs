@@ -104,7 +104,7 @@ public partial class MaterialByShopManagement : System.Web.UI.Page
 
     }
 
-    protected void GridRedeem_PageIndexChanging(object sender, GridViewPageEventArgs e)
+    protected void GridMaterial_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         GridMaterial.PageIndex = e.NewPageIndex;
         GridMaterial.DataSource = (DataTable)Session["dtData"];
