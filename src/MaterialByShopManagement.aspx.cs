@@ -27,7 +27,7 @@ public partial class MaterialByShopManagement : System.Web.UI.Page
         {
             if (Request.QueryString["DeleteID"] != null)
             {
-                DeleteMaterialByShops(Request.QueryString["DeleteID"].ToString());
+                DeleteMaterialByShops(Request.QueryString["DeleteID"]);
             }
         }
         IntMaterialByGroupID();
@@ -107,7 +107,7 @@ public partial class MaterialByShopManagement : System.Web.UI.Page
     protected void GridMaterial_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         GridMaterial.PageIndex = e.NewPageIndex;
-        GridMaterial.DataSource = (DataTable)Session["dtData"];
+        GridMaterial.DataSource = Session["dtData"];
         GridMaterial.DataBind();
     }
 
