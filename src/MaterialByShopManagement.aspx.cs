@@ -96,8 +96,7 @@ public partial class MaterialByShopManagement : System.Web.UI.Page
         strCmd = strCmd + "left join materialdocumenttypeselectsetting t2 on t1.settingGroupID = t2.settinggroupID  \r\n";
         strCmd = strCmd + "left join documenttype t3 on t2.DocumentTypeID = t3.DocumentTypeID and langID = 2 and shopID = 1  \r\n";
         strCmd = strCmd + "group by t1.SettingGroupID  ";
-        DataTable dt = new DataTable();
-        dt = objDB.List(strCmd, objConn);
+        DataTable dt = objDB.List(strCmd, objConn);
         Session["dtData"] = dt;
         GridMaterial.DataSource = dt;
         GridMaterial.DataBind();
@@ -122,17 +121,13 @@ public partial class MaterialByShopManagement : System.Web.UI.Page
 
     protected void bntAdd_Click(object sender, EventArgs e)
     {
-        string iID = getMaxMaterialByShopID();
-        Response.Redirect("MaterialByShopDetail.aspx?Add=" + iID);
+        Response.Redirect("MaterialByShopDetail.aspx?Add=" + getMaxMaterialByShopID());
     }
 
     private string getMaxMaterialByShopID()
     {
-        string id = "";
-        DataTable dt = new DataTable();
-        dt = objDB.List("select count(settingGroupID)+1 id from materialdocumenttypeselectsettinggroup", objConn);
-        id = dt.Rows[0]["id"].ToString();
-        return id;
+        DataTable dt = objDB.List("select count(settingGroupID)+1 id from materialdocumenttypeselectsettinggroup", objConn);
+        return dt.Rows[0]["id"].ToString();
     }
 
     protected override void OnUnload(EventArgs e)
